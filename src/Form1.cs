@@ -25,7 +25,7 @@ namespace BeamProfileCopy
             var installPath = key == null ? null : (string)key.GetValue("rootpath");
 
 
-            string[] info = installPath != null && File.Exists(installPath + "\\startup.ini") ? File.ReadAllLines(installPath + "\\startup.ini") : new string[0]; // goes thru startup.ini to find profile path
+            string[] info = installPath != null && File.Exists(Path.Combine(installPath, "startup.ini")) ? File.ReadAllLines(Path.Combine(installPath, "startup.ini")) : new string[0]; // goes thru startup.ini to find profile path
 
             string userpath = "";
 
@@ -42,7 +42,7 @@ namespace BeamProfileCopy
             {
                 userpath = key == null ? null : (string)key.GetValue("userpath_override");
             }
-            if (userpath == null) userpath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\BeamNG.drive"; //fallback to stock beamng path if startup.ini and no registry
+            if (userpath == null) userpath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BeamNG.drive"); //fallback to stock beamng path if startup.ini and no registry
 
             if (Directory.Exists(userpath))
             {
@@ -61,7 +61,7 @@ namespace BeamProfileCopy
             {
                 RegistryKey uninstall = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Uninstall");
                 string[] names = uninstall.GetSubKeyNames();
-                names = names.Where(x => x.StartsWith("BeamMP Launcher")).ToArray();
+                names = names.Where(x => x.StartsWith("BeamMP Launcher", StringComparison.OrdinalIgnoreCase)).ToArray();
                 Array.Sort(names);
                 string name = names.Last();
 
@@ -88,32 +88,32 @@ namespace BeamProfileCopy
             if (!Directory.Exists(txt_multiPath.Text)) Directory.CreateDirectory(txt_multiPath.Text);
             if (check_base.Checked)
             {
-                var sourceFile = new FileInfo(Path.Combine(txt_singlePath.Text, "settings\\cloud\\game-settings-cloud.ini"));
-                var targetDir = new DirectoryInfo(Path.Combine(txt_multiPath.Text, "settings\\cloud"));
+                var sourceFile = new FileInfo(Path.Combine(txt_singlePath.Text, "settings", "cloud", "game-settings-cloud.ini"));
+                var targetDir = new DirectoryInfo(Path.Combine(txt_multiPath.Text, "settings", "cloud"));
                 CopyFile(targetDir, sourceFile, "Game settincs");
 
 
-                sourceFile = new FileInfo(Path.Combine(txt_singlePath.Text, "settings\\game-settings.ini"));
+                sourceFile = new FileInfo(Path.Combine(txt_singlePath.Text, "settings", "game-settings.ini"));
                 targetDir = new DirectoryInfo(Path.Combine(txt_multiPath.Text, "settings"));
                 CopyFile(targetDir, sourceFile, "Game settincs");
             }
             if (check_inputs.Checked)
             {
-                string sourceDir = Path.Combine(txt_singlePath.Text, "settings\\inputmaps");
-                string targetDir = Path.Combine(txt_multiPath.Text, "settings\\inputmaps");
+                string sourceDir = Path.Combine(txt_singlePath.Text, "settings", "inputmaps");
+                string targetDir = Path.Combine(txt_multiPath.Text, "settings", "inputmaps");
 
                 CopyDir(new DirectoryInfo(sourceDir), new DirectoryInfo(targetDir), "Controls");
 
             }
             if (check_gfx.Checked)
             {
-                var sourceFile = new FileInfo(Path.Combine(txt_singlePath.Text, "settings\\game-settings.cs"));
+                var sourceFile = new FileInfo(Path.Combine(txt_singlePath.Text, "settings", "game-settings.cs"));
                 var targetDir = new DirectoryInfo(Path.Combine(txt_multiPath.Text, "settings"));
                 CopyFile(targetDir, sourceFile, "Graphics");
             }
             if (check_ui.Checked)
             {
-                var sourceFile = new FileInfo(Path.Combine(txt_singlePath.Text, "settings\\uiapps-layouts.json"));
+                var sourceFile = new FileInfo(Path.Combine(txt_singlePath.Text, "settings", "uiapps-layouts.json"));
                 var targetDir = new DirectoryInfo(Path.Combine(txt_multiPath.Text, "settings"));
                 CopyFile(targetDir, sourceFile, "UI");
             }
