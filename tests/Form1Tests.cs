@@ -109,9 +109,7 @@ namespace BeamProfileCopy.Tests
             Assert.Equal(Color.Red, Find<GroupBox>(form, group).ForeColor);
         }
 
-        static string[] Files(string root) => Directory.Exists(root)
-            ? Directory.GetFiles(root, "*", SearchOption.AllDirectories).Select(f => f.Substring(root.Length + 1)).OrderBy(f => f).ToArray()
-            : new string[0];
+        static string[] Files(string root) => Directory.GetFiles(root, "*", SearchOption.AllDirectories).Select(f => f.Substring(root.Length + 1)).OrderBy(f => f).ToArray();
 
         [Fact]
         public void MainWindowOpens()
