@@ -79,7 +79,7 @@ namespace BeamProfileCopy
 
         private void btn_magic_Click(object sender, EventArgs e)
         {
-            if (!Directory.Exists(txt_singlePath.Text) || !Directory.GetParent(txt_multiPath.Text).Exists) return;
+            if (!Directory.Exists(txt_singlePath.Text) || !Path.IsPathRooted(txt_multiPath.Text) || Directory.GetParent(txt_multiPath.Text)?.Exists != true) return;
             //Add BeamNG to multipath if the user didnt do it
             if (!txt_multiPath.Text.EndsWith("BeamNG"))
             {
@@ -134,6 +134,7 @@ namespace BeamProfileCopy
 
         public void CopyDir(DirectoryInfo source, DirectoryInfo target, string category)
         {
+            if (!source.Exists) return;
             // Check if the target directory exists, if not, create it. 
             if (Directory.Exists(target.FullName) == false)
             {

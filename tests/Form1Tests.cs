@@ -250,8 +250,9 @@ namespace BeamProfileCopy.Tests
         [Fact]
         public void MagicCopiesOnlyCheckedKinds()
         {
-            using (var form = Filled("single", "check_gfx", "check_veh"))
+            using (var form = Filled("single", "check_gfx", "check_veh", "check_inputs"))
             {
+                Directory.Delete(Path.Combine(temp, "single", "settings", "inputmaps"), true);
                 Assert.Equal(new[] { "Copied over 3 files." }, Click(form, "btn_magic", Reply("OK")));
                 Assert.Equal(new[] { "settings/game-settings.cs", "vehicles/etk800/road.pc", "vehicles/pickup/race.pc" }, Files(Path.Combine(temp, "multi", "BeamNG")));
             }
@@ -274,16 +275,20 @@ namespace BeamProfileCopy.Tests
             }
         }
 
-        [Fact]
-        public void MagicDoesNothingWithoutSingleplayerFolder()
+        [Theory]
+        [InlineData("missing", null)]
+        [InlineData("single", "")]
+        [InlineData("single", "Could not find automagically")]
+        [InlineData("single", "/")]
+        public void MagicDoesNothingWithoutBothFolders(string single, string multi)
         {
-            using (var form = Open())
+            using (var form = Filled("single", "check_all"))
             {
-                Find<TextBox>(form, "txt_singlePath").Text = Path.Combine(temp, "missing");
-                Find<TextBox>(form, "txt_multiPath").Text = Dir("multi");
-                Toggle(Find<CheckBox>(form, "check_all"));
+                Find<TextBox>(form, "txt_singlePath").Text = Path.Combine(temp, single);
+                if (multi != null) Find<TextBox>(form, "txt_multiPath").Text = multi;
                 Assert.Empty(Click(form, "btn_magic", Reply("OK")));
                 Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(temp, "multi")));
+                Assert.False(Directory.Exists(Path.Combine(multi ?? "", "BeamNG")));
             }
         }
     }
