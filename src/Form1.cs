@@ -183,13 +183,9 @@ namespace BeamProfileCopy
             DialogResult result = this.folderBrowserDialog1.ShowDialog();
             if (result == DialogResult.OK)
             {
-                var path = this.folderBrowserDialog1.SelectedPath;
-                txt_singlePath.Text = path;
+                txt_singlePath.Text = this.folderBrowserDialog1.SelectedPath;
                 group_single.ForeColor = Color.Green;
                 btn_browseSingle.ForeColor = Color.Green;
-            }
-            else
-            {
             }
         }
 
@@ -199,13 +195,9 @@ namespace BeamProfileCopy
             DialogResult result = this.folderBrowserDialog1.ShowDialog();
             if (result == DialogResult.OK)
             {
-                var path = this.folderBrowserDialog1.SelectedPath;
-                txt_multiPath.Text = path;
+                txt_multiPath.Text = this.folderBrowserDialog1.SelectedPath;
                 group_multi.ForeColor = Color.Green;
                 btn_browseMulti.ForeColor = Color.Green;
-            }
-            else
-            {
             }
         }
 
